@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Sets TCollision for 4 seconds after any trigger entry.
+/// </summary>
+public class TriggerDetection : MonoBehaviour 
+{
+    public bool TCollision;
+	// Use this for initialization
+	void Start () 
+    {
+	
+	}
+	// This will run whenever a trigger is entered
+	void OnTriggerEnter(Collider Collider)
+	{
+        // Each entry starts its own timer, so an earlier one can clear the flag before a later
+        // entry's 4 seconds are up.
+        StartCoroutine (Example ());
+	}
+    IEnumerator Example() 
+    {
+        TCollision = true;
+        yield return new WaitForSeconds (4);
+        TCollision = false;
+    }
+}

@@ -21,6 +21,8 @@ public class Play : IDisposable
         PlayerPrefs.Reload();
         StatsServer.Reset();
         Time.timeScale = 1;
+        QualitySettings.currentLevel = QualityLevel.Fantastic;
+        QualitySettings.antiAliasing = 0;
         Input.joysticks = new string[0];
         Application.quitting = false;
         Scenes.Phone = false;
@@ -29,6 +31,21 @@ public class Play : IDisposable
     }
 
     public void Load(string scene) { Player.Load(Player.IndexOf(scene)); }
+
+    /// <summary>Opens the menu with these saved values and lets the fade and the tuning replay end.</summary>
+    public void Menu(params (string key, float value)[] saved)
+    {
+        foreach (var s in saved) PlayerPrefs.SetFloat(s.key, s.value);
+        Load("2.Menu");
+        Frames(60);
+    }
+
+    public void Call(string component, params string[] methods)
+    {
+        foreach (string m in methods) Do("call Main Camera " + component + " " + m);
+    }
+
+    public string Sprite(string name) { return Obj(name).GetComponent<Image>().overrideSprite.name; }
 
     public void Do(params string[] commands) { foreach (string c in commands) Host.Execute(c); }
 

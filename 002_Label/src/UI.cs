@@ -775,7 +775,7 @@ public class UI : MonoBehaviour {
         }
         else {
             // This string goes to Unlock as is and must match the key that Unlock expects.
-            gameObject.GetComponent<Unlock>().LevelName = "AudiCar1_Leve6_Position";
+            gameObject.GetComponent<Unlock>().LevelName = "AudiCar1_Level6_Position";
             gameObject.GetComponent<Unlock>().UPanel();
         }
     }

@@ -20,9 +20,11 @@ public class Unlock : MonoBehaviour {
 
     public void UnlockLevel()
     {
-        // Unlocking needs at least 20 credits. No credits are deducted here.
+        // Unlocking takes 20 credits, and Save writes what is left.
         if(gameObject.GetComponent<Save>().Credit > 19)
         {
+            gameObject.GetComponent<Save>().Credit -= 20;
+            gameObject.GetComponent<Save>().SaveON = true;
             // A value of 5 is stored under the level's name as its unlock marker.
             PlayerPrefs.SetFloat(LevelName, 5);
             gameObject.GetComponent<Save>().SelectLevelUI();

@@ -915,9 +915,9 @@ public class VisualTuning : MonoBehaviour {
                 if (Colour == 2) {
                     WM.SetFloat ("_Metallic", 0);
                     WM.SetFloat ("_Glossiness", 0);
-                    // In the owned branch, only isType, isWheel and ColorNumber are written before
-                    // Save(). isInteriror and isSkin keep whatever the last save left in them.
                     if (Save) {
+                        GetComponent<VisualSave> ().isInteriror = false;
+                        GetComponent<VisualSave> ().isSkin = false;
                         GetComponent<VisualSave> ().isType = true;
                         GetComponent<VisualSave> ().isWheel = true;
                         GetComponent<VisualSave> ().ColorNumber = 2;

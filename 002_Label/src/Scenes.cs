@@ -305,7 +305,7 @@ public static class Scenes {
 		c.AddComponent<Unflip> ();
 		c.AddComponent<Record> ();
 		Obj ("Finish", null, typeof(Collider)).transform.position = c.transform.position + new Vector3 (0, 0, 200);
-		Obj ("Wall", null, typeof(Collider)).transform.position = c.transform.position + c.transform.rotation * new Vector3 (0, 0.5f, 2);
+		Obj ("Wall", null, typeof(Collider)).transform.position = c.transform.position + c.transform.rotation * new Vector3 (0, 0.5f, 2.2f);
 
 		Save save = cam.GetComponent<Save> ();
 		save.CurrentCar = c;
@@ -332,7 +332,7 @@ public static class Scenes {
 		free.GolfCar = cars [0];
 		free.AudiCar = cars [1];
 		free.GTRCar = cars [2];
-		Obj ("Wall", null, typeof(Collider)).transform.position = Spawn [0] + Quaternion.Euler (0, 90, 0) * new Vector3 (0, 0.5f, 2);
+		Obj ("Wall", null, typeof(Collider)).transform.position = Spawn [0] + Quaternion.Euler (0, 90, 0) * new Vector3 (0, 0.5f, 2.2f);
 		Wire (free, canvas);
 		Wire (cam.GetComponent<Save> (), canvas);
 		Wire (cam.GetComponent<LevelLoader> (), canvas);

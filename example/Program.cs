@@ -67,6 +67,12 @@ public static class Host
             case "touch":
                 Input.AddTouch(int.Parse(w[1]), Enum.Parse<TouchPhase>(w[2], true), w.Length > 3 && w[3] == "ui");
                 break;
+            case "pads":
+                Input.joysticks = Enumerable.Range(1, int.Parse(w[1])).Select(i => "Gamepad " + i).ToArray();
+                break;
+            case "pause":
+                Player.SendAll("OnApplicationPause", w[1] == "on");
+                break;
             case "trigger":
                 a = Find(w[1]); b = Find(w[2]);
                 if (a && b)

@@ -44,6 +44,7 @@ namespace UnityEngine
         {
             nextTouches.Add(new Touch { fingerId = id, phase = phase });
             if (overUI) EventSystems.EventSystem.pointersOverUI.Add(id);
+            else EventSystems.EventSystem.pointersOverUI.Remove(id);
         }
 
         internal static void NextFrame()

@@ -371,7 +371,7 @@ public class LevelTests : Play
         Assert.True(Obj("KeyboardSetup").activeSelf && !Obj("GamepadSetup").activeSelf);
         Assert.True(Obj("LevelUpPanel").activeSelf);
         Assert.Equal("Level 1", Text("LevelUpText"));
-        Input.joysticks = new[] { "Pad" };
+        Do("pads 1");
         Frames(1);
         Assert.True(Obj("GamepadSetup").activeSelf && !Obj("KeyboardSetup").activeSelf);
         PlayerPrefs.SetFloat("Control", 2);

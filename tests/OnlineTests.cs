@@ -60,9 +60,9 @@ public class OnlineTests : Play
         Load("2.Menu");
         Frames(1);
         Assert.Equal("1", StatsServer.OnlineFlag("Dan"));
-        Player.SendAll("OnApplicationPause", true);
+        Do("pause on");
         Assert.Equal("0", StatsServer.OnlineFlag("Dan"));
-        Player.SendAll("OnApplicationPause", false);
+        Do("pause off");
         Assert.Equal("1", StatsServer.OnlineFlag("Dan"));
         Frames(1010);
         Assert.InRange(StatsServer.TimeSpent("Dan"), 19.5f, 20.5f);

@@ -33,6 +33,27 @@ public class StartTests : Play
         Assert.Equal(0, Cam<AudioSource>().volume);
     }
 
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void EveryLevelStartsAndRuns(bool phone)
+    {
+        Scenes.Phone = phone;
+        for (int car = 1; car <= 3; car++)
+            for (int n = 1; n <= 6; n++)
+            {
+                Load(Scenes.LevelScene(car, n));
+                Frames(2);
+                Do("click Start");
+                Frames(5);
+                Assert.Equal("#" + n, Text("Main"));
+                Assert.True(GameObject.FindGameObjectWithTag("Car").GetComponent<Drivetrain>().enabled);
+            }
+        Load("Free Level");
+        Frames(5);
+        Assert.NotNull(GameObject.FindGameObjectWithTag("Car"));
+    }
+
     [Fact]
     public void MenuOpensOnTheIntroScreenWithoutAName()
     {

@@ -110,6 +110,20 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void LevelUnlockedWithCreditsIsWonAndOpensTheNext()
+    {
+        PlayerPrefs.SetFloat("GolfCar_Level2_Position", 5);
+        Drive("Level_GolfCar_2");
+        Finish(2);
+        Assert.Equal("GOLD", Text("MainText"));
+        Assert.Equal(On<MainLevel>().GoldMoney.ToString("f0") + "$", Text("Money"));
+        Assert.Equal(1, PlayerPrefs.GetFloat("GolfCar_Level2_Position"));
+        Menu();
+        Assert.Equal("Gold", Sprite("GolfCar_Level#2.1"));
+        Assert.True(Obj("GolfCar_Level#3.0").activeSelf);
+    }
+
+    [Fact]
     public void FallRestartNextLevelAndBackToMenu()
     {
         Drive("Level_GolfCar_1");
@@ -204,15 +218,21 @@ public class LevelTests : Play
         Frames(1);
         Assert.True(Cam<SmoothCameraFollow>().Rotate);
         Scenes.Phone = true;
-        Load("Level_GolfCar_1");
+        Drive("Level_GTR1", 30);
+        Do("key 6");
+        Frames(2);
+        float yaw = Cam<Camera>().transform.rotation.eulerAngles.y;
+        Assert.False(Cam<SmoothCameraFollow>().Rotate);
+        Do("touch 0 Began", "axis Mouse X 5");
         Frames(1);
         Assert.False(Cam<SmoothCameraFollow>().Rotate);
-        Do("touch 0 Began");
-        Frames(1);
-        Assert.False(Cam<SmoothCameraFollow>().Rotate);
+        Assert.Equal(yaw, Cam<Camera>().transform.rotation.eulerAngles.y, 3);
         Do("touch 0 Moved ui");
         Frames(1);
         Assert.True(Cam<SmoothCameraFollow>().Rotate);
+        Do("axis Mouse X 5");
+        Frames(1);
+        Assert.NotEqual(yaw, Cam<Camera>().transform.rotation.eulerAngles.y, 3);
         Do("touch 1 Ended");
         Frames(1);
         Assert.False(Cam<SmoothCameraFollow>().Rotate);

@@ -172,6 +172,16 @@ public class MenuTests : Play
     }
 
     [Fact]
+    public void OwnedInteriorIsOpenAndReplayedAtLevelFour()
+    {
+        PlayerPrefs.SetString("1.2", "False#False#True#False#1");
+        Menu(("XP", 3200), ("Interior1", 1));
+        Assert.Equal(4, Cam<Save>().Level);
+        Assert.False(Obj("Interior_1.0").activeSelf);
+        Assert.True(Cam<CCM>().CarInterior_1_2.color == new Color32(94, 46, 0, 255));
+    }
+
+    [Fact]
     public void TuningBoardsSwitchAndLocksFollowSave()
     {
         Menu(("XP", 500));

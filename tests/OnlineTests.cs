@@ -17,6 +17,7 @@ public class OnlineTests : Play
     {
         EnterName("Alice");
         Assert.Equal("Alice", PlayerPrefs.GetString("PlayersName"));
+        Assert.Equal("1", StatsServer.OnlineFlag("Alice"));
         Assert.True(Obj("MainScreen").activeSelf);
         Assert.Equal("", Text("ErrorText"));
     }
@@ -29,6 +30,9 @@ public class OnlineTests : Play
         Assert.Equal("Sorry but that user is already exists :(", Text("ErrorText"));
         Assert.Equal("", PlayerPrefs.GetString("PlayersName"));
         Assert.False(Obj("MainScreen").activeSelf);
+        Call("Settings", "SelectControl");
+        Frames(1);
+        Assert.Equal("", PlayerPrefs.GetString("PlayersName"));
     }
 
     [Fact]
@@ -56,7 +60,6 @@ public class OnlineTests : Play
     public void PresenceAndTimePlayedReachTheServer()
     {
         PlayerPrefs.SetString("PlayersName", "Dan");
-        PlayerPrefs.SetString("UserActive", "0");
         Load("2.Menu");
         Frames(1);
         Assert.Equal("1", StatsServer.OnlineFlag("Dan"));

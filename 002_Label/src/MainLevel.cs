@@ -39,8 +39,8 @@ public class MainLevel : MonoBehaviour {
     public float DefaultMoney;
     public float DefaultXP;
     /// <summary>
-    /// Best medal already held on this level: 0 none, 1 gold, 2 silver, 3 bronze, 4 fail. Full
-    /// rewards are paid only when the new result beats it.
+    /// Best medal already held on this level: 0 none, 1 gold, 2 silver, 3 bronze, 4 fail, 5
+    /// unlocked with credits but not yet won. Full rewards are paid only when the new result beats it.
     /// </summary>
     public float Position;
   
@@ -307,7 +307,7 @@ public class MainLevel : MonoBehaviour {
 
                     // Repeating an earned medal pays a fraction of the default reward: half for
                     // gold, /2.5 for silver, /3 for bronze and /6 for a fail.
-                    if (Position == 2 || Position == 3 || Position == 4 || Position == 0)
+                    if (Position == 2 || Position == 3 || Position == 4 || Position == 0 || Position == 5)
                     {
                         CurrentMoney = GoldMoney;
                         CurrentXP = GoldXP;
@@ -327,7 +327,7 @@ public class MainLevel : MonoBehaviour {
                         GameObject.Find("Medal").GetComponent<Image>().overrideSprite = Silver as Sprite;
                         Once = 2;
 
-                        if (Position == 3 || Position == 4 || Position == 0)
+                        if (Position == 3 || Position == 4 || Position == 0 || Position == 5)
                         {
                             CurrentMoney = SilverMoney;
                             CurrentXP = SilverXP;
@@ -350,7 +350,7 @@ public class MainLevel : MonoBehaviour {
 
                         Debug.Log(Position);
 
-                        if (Position == 0 || Position == 4)
+                        if (Position == 0 || Position == 4 || Position == 5)
                         {
                             CurrentMoney = BronzeMoney;
                             CurrentXP = BronzeXP;

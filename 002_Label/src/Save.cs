@@ -166,7 +166,7 @@ public class Save : MonoBehaviour {
     //Show how many players online//
 	public IEnumerator ActivateUser() {
 
-		if(PlayersName != string.Empty && UserActive=="0"){
+		if(PlayersName != string.Empty && UserActive!="1"){
 		// The state is stored before the request, so it stays "1" even when the post fails.
 		UserActive="1";
 		PlayerPrefs.SetString("UserActive", UserActive);
@@ -474,14 +474,13 @@ public class Save : MonoBehaviour {
 	/// </summary>
 	public IEnumerator Name() {
 
-		// PlayersName is replaced before the check, so a rejected name still stays in the field
-		// until the next load. It is not saved, because SaveON is not raised.
-		PlayersName = GameObject.Find("InputField").gameObject.GetComponent<InputField>().text;
+		// The typed name becomes PlayersName only once the server accepts it.
+		string NewName = GameObject.Find("InputField").gameObject.GetComponent<InputField>().text;
 
-		if (PlayersName != string.Empty) {
+		if (NewName != string.Empty) {
 
 			WWWForm Form = new WWWForm ();
-			Form.AddField ("player_name", gameObject.GetComponent<Save> ().PlayersName);
+			Form.AddField ("player_name", NewName);
 			Form.AddField ("devicefrom", DeviceOS);
 			WWW w = new WWW ("https://game-stats.example/CS_17/live/check_username.php", Form);
 			yield return w;
@@ -489,6 +488,7 @@ public class Save : MonoBehaviour {
 			if(w.text != "User Exists!"){
 
 			if(w.text != string.Empty){
+					PlayersName = NewName;
 					SaveON=true;
 					gameObject.GetComponent<UI>().Hide();
 					StartCoroutine (ActivateUser());

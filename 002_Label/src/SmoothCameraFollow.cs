@@ -379,7 +379,7 @@ public class SmoothCameraFollow : MonoBehaviour
                         transform.LookAt (target);
                     }
                 } else {
-                    if (!PausePanel.active) {
+                    if (!PausePanel.active && Rotate) {
                         if (GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<Save> ().Control == 1.0f) {
                                                             if (!gameObject.name.Contains ("Split")) {
                                 x += Input.GetAxis ("Mouse X") * xSpeed * 0.02f;

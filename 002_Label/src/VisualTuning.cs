@@ -265,11 +265,11 @@ public class VisualTuning : MonoBehaviour {
         // recomputed from Save continuously rather than once. OpenSkin simply equals Level: at
         // Level 3, skins 1 to 3 are open and skins 4 to 7 stay locked.
         OpenSkin = gameObject.GetComponent<Save>().Level;
-        // OpenInterior and OpenColorType change only at the levels tested below. At any other
-        // level they keep their last value, which starts at whatever the inspector holds. Worked
-        // example: Level 4 leaves OpenInterior at 1 from Level 3, and Level 8 gives 4 interiors
-        // and 3 colour types.
-        if (gameObject.GetComponent<Save>().Level == 3) {
+        // OpenInterior and OpenColorType follow the levels tested below: Level 3 and above opens
+        // the first interior and the later checks raise the counts. Below those levels they keep
+        // whatever the inspector holds. Worked example: Level 4 gives 1 interior, and Level 8
+        // gives 4 interiors and 3 colour types.
+        if (gameObject.GetComponent<Save>().Level >= 3) {
             OpenInterior = 1;
         }
         if (gameObject.GetComponent<Save>().Level == 5) {

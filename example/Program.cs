@@ -8,16 +8,24 @@ using UnityEngine.UI;
 /// <summary>
 /// Plays the Unity player's part: registers the game's scenes, loads scene 0 (or the one named),
 /// runs frames and turns typed commands into key presses, clicks, touches and collisions.
-/// Usage: dotnet run --project example [scene] [--phone]
+/// Usage: dotnet run --project example [scene] [--phone] [--screen WIDTHxHEIGHT] [--offline]
 /// </summary>
 public static class Host
 {
     public static void Main(string[] args)
     {
         Scenes.Phone = args.Contains("--phone");
+        StatsServer.Online = !args.Contains("--offline");
+        int at = Array.IndexOf(args, "--screen");
+        if (at >= 0)
+        {
+            string[] size = args[at + 1].Split('x');
+            Screen.width = int.Parse(size[0]);
+            Screen.height = int.Parse(size[1]);
+        }
         Scenes.Register();
         Player.SceneLoaded += name => Console.WriteLine("Scene: " + name);
-        string scene = args.FirstOrDefault(a => !a.StartsWith("--"));
+        string scene = args.Where((a, i) => !a.StartsWith("--") && (at < 0 || i != at + 1)).FirstOrDefault();
         Player.Load(scene == null ? 0 : Player.IndexOf(scene));
         string line;
         while (!Application.quitting && (line = Console.ReadLine()) != null)

@@ -21,7 +21,15 @@ namespace UnityEngine
     {
         /// <summary>The clip that Play started last.</summary>
         public string clip;
-        public bool Play(string name) { clip = name; return true; }
+        /// <summary>Where the scene's clips leave this object; a clip not listed leaves it in place.</summary>
+        public Dictionary<string, Vector3> ends = new Dictionary<string, Vector3>();
+        public bool Play(string name)
+        {
+            clip = name;
+            Vector3 end;
+            if (ends.TryGetValue(name, out end)) transform.position = end;
+            return true;
+        }
     }
 
     public class AudioClip : Object

@@ -34,13 +34,18 @@ public class MenuTests : Play
         Assert.False(Obj("Info").activeSelf);
         Call("UI", "T_Visual");
         Assert.Equal("Tuning", Text("VisualT"));
-        Obj("Main Camera").transform.position = new Vector3(0, 0.5f, -6);
         Call("UI", "T_Colour");
         Assert.Equal("Back", Text("ColourT"));
         Assert.True(Obj("Colour_T").activeSelf);
-        Assert.Equal("Camera_4", Clip("Main Camera"));
+        Assert.Equal("Camera_1", Clip("Main Camera"));
+        Call("VisualTuning", "WCShow");
+        Assert.Equal("Camera_3", Clip("Main Camera"));
         Call("UI", "T_Colour");
         Assert.Equal("Car Paint", Text("ColourT"));
+        Assert.Equal("Camera_4", Clip("Main Camera"));
+        Call("VisualTuning", "InteriorS");
+        Call("VisualTuning", "HideEv");
+        Assert.Equal("Camera_8", Clip("Main Camera"));
         Call("UI", "Back");
         Assert.Equal("Camera_2", Clip("Main Camera"));
         Assert.Equal(0, Obj("MainScreen").GetComponent<RectTransform>().anchoredPosition.x);
@@ -431,9 +436,9 @@ public class MenuTests : Play
     {
         Menu();
         Call("Settings", "ShowSet");
-        Assert.Equal("Set_1", Clip("SettingsPanel"));
+        Assert.Equal("Set_1", Clip("Settings"));
         Call("Settings", "HideSet");
-        Assert.Equal("Set_2", Clip("SettingsPanel"));
+        Assert.Equal("Set_2", Clip("Settings"));
         Call("UI", "Instagram");
         Assert.Equal("https://www.instagram.com/examplestudio/", Application.lastOpenedURL);
         Call("UI", "Plexroll");

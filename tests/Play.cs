@@ -26,6 +26,8 @@ public class Play : IDisposable
         Input.joysticks = new string[0];
         Application.quitting = false;
         Scenes.Phone = false;
+        Screen.width = 1920;
+        Screen.height = 1080;
         Player.errors.Clear();
         typeof(InAppPurchase).GetField("m_StoreController", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
     }

@@ -73,4 +73,18 @@ public class StartTests : Play
         Assert.True(Obj("MainScreen").activeSelf);
         Assert.Equal("MainScreen2", Clip("MainScreen"));
     }
+
+    [Theory]
+    [InlineData(1920, 1200, -420, "IntroScreen")]
+    [InlineData(2048, 1536, -510, "IntroScreen_2")]
+    public void MenuOpensOnA16By10AndATabletScreen(int width, int height, float y, string intro)
+    {
+        Screen.width = width;
+        Screen.height = height;
+        Load("2.Menu");
+        Frames(60);
+        Assert.Equal(y, Obj("StatsPanel").GetComponent<RectTransform>().anchoredPosition.y);
+        Assert.Equal(y, Obj("TuningB").GetComponent<RectTransform>().anchoredPosition.y);
+        Assert.Equal(intro, Clip("IntroScreen"));
+    }
 }

@@ -150,12 +150,26 @@ public static class Scenes {
 		for (int i = 1; i <= 5; i++) {
 			UIObj ("Interior_" + i, interior, 1);
 		}
+		GameObject garage = UIObj ("GarageSreen", canvas);
+		garage.GetComponent<RectTransform> ().anchoredPosition = new Vector2 (-2105, 0);
+		UIObj ("StatsPanel", garage);
+		UIObj ("VisualT", UIObj ("TuningB", garage)).GetComponent<Text> ().text = "Tuning";
+		UIObj ("ColourT", UIObj ("ColourB", garage));
+		UIObj ("BuyPanelText", UIObj ("BuyPanel", canvas));
 		GameObject golf = Obj ("Golf", null);
 		GameObject gtr = Obj ("GTR", null);
 		GameObject audi = Obj ("Audi", null);
 
 		GameObject cam = MainCamera (typeof(Save), typeof(UI), typeof(CCM), typeof(VisualSave), typeof(VisualTuning), typeof(Settings), typeof(LevelLoader), typeof(Unlock), typeof(InAppPurchase), typeof(Advert));
 		cam.transform.position = new Vector3 (0, 1, -6);
+		// Where each camera clip ends: the main screen, the garage, low by the wheel and high
+		// over the interior, and back to the garage from those two.
+		Animation clips = cam.GetComponent<Animation> ();
+		clips.ends ["Camera_2"] = cam.transform.position;
+		clips.ends ["Camera_1"] = clips.ends ["Camera_4"] = clips.ends ["Camera_8"] = new Vector3 (2, 1.2f, -5);
+		clips.ends ["Camera_3"] = new Vector3 (1.5f, 0.4f, -2);
+		clips.ends ["Camera_7"] = new Vector3 (0.3f, 2.2f, -1);
+		cam.GetComponent<Settings> ().SettingsPanel = UIObj ("Settings", canvas);
 		cam.GetComponent<Save> ().DeviceOS = Phone ? "m" : "p";
 		UI ui = cam.GetComponent<UI> ();
 		ui.Camera = cam;
@@ -255,6 +269,7 @@ public static class Scenes {
 		foreach (string name in new[] { "Close", "Sound", "SoundText", "Restart", "BackToMenu" }) {
 			UIObj (name, pause);
 		}
+		Named ("SoundText").GetComponent<Text> ().text = "Sound: on";
 		Obj ("Camera2", null, typeof(Camera), typeof(PostProcessingBehaviour));
 
 		GameObject cam = MainCamera (cameraTypes);

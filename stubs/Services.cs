@@ -133,7 +133,7 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        public static string operatingSystem { get { return RuntimeInformation.OSDescription; } }
+        public static string operatingSystem = RuntimeInformation.OSDescription;
     }
 
     public static class Cursor

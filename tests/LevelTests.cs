@@ -66,6 +66,7 @@ public class LevelTests : Play
     public void FinishGradesPaysAndKeepsTheBestTime()
     {
         Drive("Level_AudiCar1_2", 100);
+        On<Drivetrain>().Engine = 40;
         Do("trigger Audi_Car1 Finish");
         Frames(200);
         Assert.Equal("GOLD", Text("MainText"));
@@ -73,8 +74,10 @@ public class LevelTests : Play
         Assert.Equal("600$", Text("Money"));
         Assert.Equal("00:2.00", Text("Number"));
         Assert.True(Obj("FinishPanel").activeSelf && !Obj("Controls").activeSelf);
-        Assert.Equal(On<MainLevel>().TotalMoney, Cam<Save>().Money, 3);
-        Assert.InRange(Cam<Save>().XP, 400 + 100, 400 + 180);
+        Assert.Equal("40%", Text("Percantage"));
+        Assert.Equal(Text("TotalMoney"), Cam<Save>().Money.ToString("f0") + "$");
+        Assert.Equal(Text("TotalXP"), Cam<Save>().XP.ToString("f0") + "XP");
+        Assert.InRange(Cam<Save>().XP, 400 + 60, 400 + 108);
         Assert.Equal(1, PlayerPrefs.GetFloat("AudiCar1_Level2_Position"));
         Assert.Equal(2, PlayerPrefs.GetFloat("AudiCar1_Level2_BestTime"), 2);
         Assert.Equal(2, On<Record>().StartTimer);
@@ -209,6 +212,14 @@ public class LevelTests : Play
         Frames(1);
         Assert.Equal(1, Cam<SmoothCameraFollow>().CameraNumber);
         Assert.False(Obj("TouchPad").activeSelf);
+        PlayerPrefs.SetFloat("Control", 2);
+        Drive("Level_GolfCar_1", 30);
+        Do("key 6");
+        Frames(2);
+        float yaw = Cam<Camera>().transform.rotation.eulerAngles.y;
+        Do("axis Gamepad X 5");
+        Frames(1);
+        Assert.NotEqual(yaw, Cam<Camera>().transform.rotation.eulerAngles.y, 3);
     }
 
     [Fact]
@@ -270,6 +281,8 @@ public class LevelTests : Play
         PlayerPrefs.SetFloat("CarNumber", 2);
         Load("Free Level");
         Frames(2);
+        On<DamageSystem>().optionalMeshList = new MeshFilter[0];
+        On<DamageSystem>().Start();
         Vector3 before = Obj("Body").GetComponent<MeshFilter>().mesh.vertices[0];
         Do("trigger FLCollider Wall", "collide Audi_Car1(Clone) Wall 30");
         Frames(1);
@@ -335,6 +348,11 @@ public class LevelTests : Play
         Assert.Equal(0, Car.transform.eulerAngles.x, 3);
         Assert.Equal(0, Car.transform.eulerAngles.z, 3);
         Assert.Equal(y + 1, Car.transform.position.y, 3);
+        Car.transform.rotation = Quaternion.Euler(0, 90, 180);
+        Do("key return");
+        Frames(1);
+        Assert.Equal(90, Car.transform.eulerAngles.y, 3);
+        Assert.Equal(0, Car.transform.eulerAngles.z, 3);
         PlayerPrefs.SetFloat("CarNumber", 3);
         Load("Free Level");
         Frames(1);

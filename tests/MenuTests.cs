@@ -355,6 +355,7 @@ public class MenuTests : Play
     [Fact]
     public void ControlsCycleAndSelectOnPc()
     {
+        SystemInfo.operatingSystem = "Windows 11";
         Menu();
         Assert.Equal("Keyboard Control:", Text("PC_Control_Text"));
         Assert.Equal("Selected", Text("PC_Control_Select"));

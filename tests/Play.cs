@@ -26,6 +26,7 @@ public class Play : IDisposable
         Input.joysticks = new string[0];
         Application.quitting = false;
         Scenes.Phone = false;
+        SystemInfo.operatingSystem = "Linux";
         Screen.width = 1920;
         Screen.height = 1080;
         Player.errors.Clear();

@@ -30,7 +30,7 @@ public class StartTests : Play
         Assert.True(Obj("C3").activeSelf && !Obj("C2").activeSelf);
         Assert.True(Obj("Door").GetComponent<Animator>().enabled && Obj("Door2").GetComponent<Animator>().enabled);
         Assert.False(Obj("L4").GetComponent<Light>().enabled);
-        Assert.Equal(0, Cam<AudioSource>().volume);
+        Assert.Equal(0, Cam<AudioSource>().volume, 5);
     }
 
     [Theory]

@@ -7,11 +7,13 @@ public class Unflip : MonoBehaviour {
     public virtual void Update()
     {
         // Zeroing the quaternion's x and z components, not Euler angles, keeps only the yaw (y, w)
-        // part, so the object stays facing the same heading.
+        // part, so the object stays facing the same heading. Rolled fully over, y and w are zero
+        // and hold no heading, so the Euler heading is kept instead.
         if (Input.GetKeyDown("return")) {
             int zeroZ;
             Quaternion rotation;
             int zeroX;
+            float heading = this.transform.eulerAngles.y;
             zeroZ = 0;
             rotation = this.transform.rotation;
             rotation.z = zeroZ;
@@ -19,6 +21,7 @@ public class Unflip : MonoBehaviour {
             zeroX = 0;
             rotation = this.transform.rotation;
             rotation.x = zeroX;
+            if (rotation.y * rotation.y + rotation.w * rotation.w < 1e-6f) rotation = Quaternion.Euler(0, heading, 0);
             this.transform.rotation = rotation;
             // Translate defaults to local space, and local up now matches world up because only
             // yaw remains.

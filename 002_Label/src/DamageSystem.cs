@@ -189,12 +189,13 @@ public class DamageSystem : MonoBehaviour
 		
 		if (optionalMeshList.Length > 0)
 		{
-			// Dents may hit child meshes, but only optionalMeshList is restored.
+			// Only the optional meshes are dented and restored; without them, every child mesh is.
 			meshfilters = optionalMeshList;			
 		}
 		else
 		{
-			meshfilters = GetComponentsInChildren<MeshFilter>();
+			optionalMeshList = meshfilters = GetComponentsInChildren<MeshFilter>();
+			LoadoriginalMeshData();
 		}
 		// Computed once, so later changes to demolutionRange have no effect.
 		sqrDemRange = demolutionRange * demolutionRange;

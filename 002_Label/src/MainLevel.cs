@@ -390,10 +390,11 @@ public class MainLevel : MonoBehaviour {
                 StartCoroutine(SaveVariables());
             }
 
-            // The bonus shrinks as Damage grows: with Engine fully lerped to 40 and RandomValueM
-            // 1.2, (100-40)*1.2 = 72, added to CurrentMoney.
-            TotalMoney = ((100 - Damage) * RandomValueM) + CurrentMoney;
-            TotalXP = ((100 - Damage) * RandomValueXP) + CurrentXP;
+            // The bonus shrinks as the engine damage grows: with Engine at 40 and RandomValueM
+            // 1.2, (100-40)*1.2 = 72, added to CurrentMoney. The totals use Engine itself, not
+            // the lerping Damage, so the delayed save matches the final totals shown.
+            TotalMoney = ((100 - GetComponent<Drivetrain>().Engine) * RandomValueM) + CurrentMoney;
+            TotalXP = ((100 - GetComponent<Drivetrain>().Engine) * RandomValueXP) + CurrentXP;
 
             GameObject.Find("Money").GetComponent<Text>().text = Mathf.Lerp(0, CurrentMoney, Timer).ToString("f0") + "$";
             GameObject.Find("XP#1").GetComponent<Text>().text = Mathf.Lerp(0, CurrentXP, Timer).ToString("f0") + "XP";

@@ -545,7 +545,7 @@ public class Save : MonoBehaviour {
 			DeviceOS ="m";
 		}
 		if (SystemInfo.operatingSystem.ToString().Contains ("Mac") || SystemInfo.operatingSystem.ToString().Contains("Windows")) {
-			DeviceOS="m";
+			DeviceOS="p";
 		}
 
 		StartCoroutine (SendTime());

@@ -118,10 +118,9 @@ public class SmoothCameraFollow : MonoBehaviour
                         // than easing toward it.
                         currentHeight = (target.position.y + 0.3f);
                     } else {
-                        // heightDamping is used as the lerp fraction directly, and Mathf.Lerp
-                        // clamps it to 1, so any value of 1 or more snaps straight to
-                        // wantedHeight.
-                        currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping);
+                        // Like the angle, the height closes heightDamping times deltaTime of the
+                        // remaining gap each step.
+                        currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
                     currentRotation = Quaternion.Euler (0, currentRotationAngle, 0);
                         transform.position = target.position;
                         // Places the camera distance units behind the target along the eased yaw,
@@ -144,8 +143,8 @@ public class SmoothCameraFollow : MonoBehaviour
                             }
                         } else {
                             if (!gameObject.name.Contains ("Split")) {
-                                x += Input.GetAxis ("Mouse X") * xSpeed * 0.02f;
-                                y -= Input.GetAxis ("Mouse Y") * ySpeed * 0.02f;
+                                x += Input.GetAxis ("Gamepad X") * xSpeed * 0.02f;
+                                y -= Input.GetAxis ("Gamepad Y") * ySpeed * 0.02f;
                             } else {
                                 x += Input.GetAxis ("Gamepad X2") * xSpeed * 0.02f;
                                 y -= Input.GetAxis ("Gamepad Y2") * ySpeed * 0.02f;
@@ -371,7 +370,7 @@ public class SmoothCameraFollow : MonoBehaviour
                     if (CameraNumber == 3 || CameraNumber == 4) {
                         currentHeight = (target.position.y + 0.3f);
                     } else {
-                        currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping);
+                        currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
                     currentRotation = Quaternion.Euler (0, currentRotationAngle, 0);
                         transform.position = target.position;
                         transform.position -= currentRotation * Vector3.forward * distance;

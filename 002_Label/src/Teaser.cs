@@ -58,16 +58,15 @@ public class Teaser : MonoBehaviour
         yield return new WaitForSeconds (1f);
         L4.GetComponent<Light> ().enabled = false;
         yield return new WaitForSeconds (3.25f);
-        // AudioSource volume is clamped to the 0..1 range, so the first subtraction already
-        // reaches silence.
-        gameObject.GetComponent<AudioSource> ().volume -= 20;
+        // Five steps of 0.2 fade the full volume to silence.
+        gameObject.GetComponent<AudioSource> ().volume -= 0.2f;
         yield return new WaitForSeconds (2f); 
-        gameObject.GetComponent<AudioSource> ().volume -= 20;
+        gameObject.GetComponent<AudioSource> ().volume -= 0.2f;
         yield return new WaitForSeconds (2f);
-        gameObject.GetComponent<AudioSource> ().volume -= 20;
+        gameObject.GetComponent<AudioSource> ().volume -= 0.2f;
         yield return new WaitForSeconds (2f);
-        gameObject.GetComponent<AudioSource> ().volume -= 20;
+        gameObject.GetComponent<AudioSource> ().volume -= 0.2f;
         yield return new WaitForSeconds (2f);
-        gameObject.GetComponent<AudioSource> ().volume -= 20;
+        gameObject.GetComponent<AudioSource> ().volume -= 0.2f;
     }
 }

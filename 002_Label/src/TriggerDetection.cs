@@ -15,8 +15,8 @@ public class TriggerDetection : MonoBehaviour
 	// This will run whenever a trigger is entered
 	void OnTriggerEnter(Collider Collider)
 	{
-        // Each entry starts its own timer, so an earlier one can clear the flag before a later
-        // entry's 4 seconds are up.
+        // Each entry restarts the timer, so the flag stays set for 4 seconds after the latest one.
+        StopAllCoroutines ();
         StartCoroutine (Example ());
 	}
     IEnumerator Example() 

@@ -302,7 +302,7 @@ public class MainLevel : MonoBehaviour {
                 if (PlayersTime < GoldTime)
                 {
                     GameObject.Find("MainText").GetComponent<Text>().text = "GOLD";
-                    GameObject.Find("Medal").GetComponent<Image>().overrideSprite = Gold as Sprite;
+                    GameObject.Find("Medal").GetComponent<Image>().overrideSprite = Gold;
                     Once = 2;
 
                     // Repeating an earned medal pays a fraction of the default reward: half for
@@ -324,7 +324,7 @@ public class MainLevel : MonoBehaviour {
                     if (PlayersTime > GoldTime)
                     {
                         GameObject.Find("MainText").GetComponent<Text>().text = "SILVER";
-                        GameObject.Find("Medal").GetComponent<Image>().overrideSprite = Silver as Sprite;
+                        GameObject.Find("Medal").GetComponent<Image>().overrideSprite = Silver;
                         Once = 2;
 
                         if (Position == 3 || Position == 4 || Position == 0 || Position == 5)
@@ -345,7 +345,7 @@ public class MainLevel : MonoBehaviour {
                     if (PlayersTime > SilverTime)
                     {
                         GameObject.Find("MainText").GetComponent<Text>().text = "BRONZE";
-                        GameObject.Find("Medal").GetComponent<Image>().overrideSprite = Bronze as Sprite;
+                        GameObject.Find("Medal").GetComponent<Image>().overrideSprite = Bronze;
                         Once = 2;
 
                         Debug.Log(Position);
@@ -368,7 +368,7 @@ public class MainLevel : MonoBehaviour {
                 {
                     Debug.Log("Fail");
                     GameObject.Find("MainText").GetComponent<Text>().text = "    FAIL";
-                    GameObject.Find("Medal").GetComponent<Image>().overrideSprite = Fail as Sprite;
+                    GameObject.Find("Medal").GetComponent<Image>().overrideSprite = Fail;
                     GameObject.Find("NextLevel").transform.GetChild(0).GetComponent<Text>().text = "Back To Menu";
                     Once = 2;
 

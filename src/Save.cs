@@ -541,10 +541,10 @@ public class Save : MonoBehaviour {
 		Control = PlayerPrefs.GetFloat ("Control");
 		
 		//Check Platform//
-		if (SystemInfo.operatingSystem.ToString().Contains ("iOS") || SystemInfo.operatingSystem.ToString().Contains("Android")) {
+		if (SystemInfo.operatingSystem.Contains ("iOS") || SystemInfo.operatingSystem.Contains("Android")) {
 			DeviceOS ="m";
 		}
-		if (SystemInfo.operatingSystem.ToString().Contains ("Mac") || SystemInfo.operatingSystem.ToString().Contains("Windows")) {
+		if (SystemInfo.operatingSystem.Contains ("Mac") || SystemInfo.operatingSystem.Contains("Windows")) {
 			DeviceOS="p";
 		}
 

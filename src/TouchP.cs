@@ -21,9 +21,8 @@ public class TouchP : MonoBehaviour
         {
             foreach (Touch touch in Input.touches) 
             {
-                int fingerId = (int)touch.fingerId;
                 // The finger id is passed so that each touch is tested against the UI on its own.
-                if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject (fingerId)) 
+                if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject (touch.fingerId)) 
                 {
 		    MainCamera.GetComponent<SmoothCameraFollow>().Rotate = true;
                 }

@@ -1,6 +1,3 @@
-//----------------
-// CLASS: UI
-//----------------
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -225,7 +222,7 @@ public class UI : MonoBehaviour {
 	public void Plexroll () {
 		// Chooses the store page by looking for "iOS" in the operating system string. Every other
 		// platform gets the Google Play link.
-		if(SystemInfo.operatingSystem.ToString().Contains("iOS"))
+		if(SystemInfo.operatingSystem.Contains("iOS"))
 		{
 			Application.OpenURL("https://itunes.apple.com/gb/app/plexroll-io/id0000000000?mt=8");
 		}
@@ -286,7 +283,7 @@ public class UI : MonoBehaviour {
         if (GTR1 > 0) {
             GameObject.Find("GTR_Level#1").transform.GetChild(1).gameObject.active = true;
                 GameObject.Find("GTR_Level#1").transform.GetChild(1).gameObject.GetComponent<Image>().overrideSprite = Bronze;
-                Debug.Log(GameObject.Find("GTR_Level#1").transform.GetChild(1).gameObject.name.ToString());
+                Debug.Log(GameObject.Find("GTR_Level#1").transform.GetChild(1).gameObject.name);
             if (GTR1 > 1)
                 GameObject.Find("GTR_Level#1").transform.GetChild(1).gameObject.GetComponent<Image>().overrideSprite = Silver;
                 

@@ -42,28 +42,28 @@ public class VisualSave : MonoBehaviour {
 			// the bare car number. A second matching branch therefore does not stack suffixes.
 			CarNumber = CarNumber+0.1f;
 			PlayerPrefs.SetString (CarNumber.ToString (), isSkin.ToString ()+"#" + isWheel.ToString ()+"#" + isInteriror.ToString ()+"#" + isType.ToString ()+"#"+ColorNumber.ToString());
-			Debug.Log (CarNumber.ToString ()+PlayerPrefs.GetString (CarNumber.ToString ()).ToString ());
+			Debug.Log (CarNumber.ToString ()+PlayerPrefs.GetString (CarNumber.ToString ()));
 			CarNumber = this.gameObject.GetComponent<CCM> ().CN;
 		}
 		if (isInteriror==true)
 		{
 			CarNumber = CarNumber+0.2f;
 			PlayerPrefs.SetString (CarNumber.ToString (), isSkin.ToString ()+"#" + isWheel.ToString ()+"#" + isInteriror.ToString ()+"#" + isType.ToString ()+"#"+ColorNumber.ToString());
-			Debug.Log (CarNumber.ToString ()+PlayerPrefs.GetString (CarNumber.ToString ()).ToString ());
+			Debug.Log (CarNumber.ToString ()+PlayerPrefs.GetString (CarNumber.ToString ()));
 			CarNumber = this.gameObject.GetComponent<CCM> ().CN;
 		}
 		if (isType==true && isWheel==false) 
 		{
 			CarNumber = CarNumber+0.3f;
 			PlayerPrefs.SetString (CarNumber.ToString (), isSkin.ToString ()+"#" + isWheel.ToString ()+"#" + isInteriror.ToString ()+"#" + isType.ToString ()+"#"+ColorNumber.ToString());
-			Debug.Log (CarNumber.ToString ()+PlayerPrefs.GetString (CarNumber.ToString ()).ToString ());
+			Debug.Log (CarNumber.ToString ()+PlayerPrefs.GetString (CarNumber.ToString ()));
 			CarNumber = this.gameObject.GetComponent<CCM> ().CN;
 		}
 		if (isType==true && isWheel==true) 
 		{
 			CarNumber = CarNumber+0.4f;
 			PlayerPrefs.SetString (CarNumber.ToString (), isSkin.ToString ()+"#" + isWheel.ToString ()+"#" + isInteriror.ToString ()+"#" + isType.ToString ()+"#"+ColorNumber.ToString());
-			Debug.Log (CarNumber.ToString ()+PlayerPrefs.GetString (CarNumber.ToString ()).ToString ());
+			Debug.Log (CarNumber.ToString ()+PlayerPrefs.GetString (CarNumber.ToString ()));
 			CarNumber = this.gameObject.GetComponent<CCM> ().CN;
 		}
 		// Paint and skin share the bare key, so whichever was saved last wins. Load tells them
@@ -71,7 +71,7 @@ public class VisualSave : MonoBehaviour {
 		if (isWheel==false && isInteriror==false && isType==false) 
 		{
 			PlayerPrefs.SetString (CarNumber.ToString (), isSkin.ToString ()+"#" + isWheel.ToString ()+"#" + isInteriror.ToString ()+"#" + isType.ToString ()+"#"+ColorNumber.ToString());
-			Debug.Log (CarNumber.ToString ()+PlayerPrefs.GetString (CarNumber.ToString ()).ToString ());
+			Debug.Log (CarNumber.ToString ()+PlayerPrefs.GetString (CarNumber.ToString ()));
 			CarNumber = this.gameObject.GetComponent<CCM> ().CN;
 		}
 	}
@@ -190,13 +190,13 @@ public class VisualSave : MonoBehaviour {
 		// Stepping still continues.
 		if (PlayerPrefs.GetString (Car.ToString ()) != string.Empty) 
 		{	
-			result = PlayerPrefs.GetString (Car.ToString ()).ToString ();
+			result = PlayerPrefs.GetString (Car.ToString ());
 			splitresult = result.Split ('#');
 			// Turns off VisualTuning's saving while choices are replayed. This keeps the calls
 			// below from writing records back. Saving is turned on again only when the walk
 			// finishes.
 			this.gameObject.GetComponent<VisualTuning> ().Save = false;
-			Debug.Log (Car.ToString () + PlayerPrefs.GetString (Car.ToString ()).ToString ());
+			Debug.Log (Car.ToString () + PlayerPrefs.GetString (Car.ToString ()));
 			// The fields are bool.ToString values, so the comparisons rely on the exact "True" and
 			// "False" spelling. A skin record is handled before any other flag is checked.
 			if (splitresult [0] == "False") 

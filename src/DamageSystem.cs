@@ -142,18 +142,10 @@ public class DamageSystem : MonoBehaviour
 		// show good mess
 		newMatMesh.GetComponent<Renderer>().material = MatOk;//Change some material
 		// Wheel repair
-		GameObject WhellFR = GameObject.Find("WheelFR");
-		Wheel WheelFR = WhellFR.GetComponent<Wheel>();
-		WheelFR.Unharmed = true;
-		GameObject WhellFL = GameObject.Find("WheelFL");
-		Wheel WheelFL = WhellFL.GetComponent<Wheel>();
-		WheelFL.Unharmed = true;
-		GameObject WhellRL = GameObject.Find("WheelRL");
-		Wheel WheelRL = WhellRL.GetComponent<Wheel>();
-		WheelRL.Unharmed = true;
-		GameObject WhellRR = GameObject.Find("WheelRR");
-		Wheel WheelRR = WhellRR.GetComponent<Wheel>();
-		WheelRR.Unharmed = true;
+		GameObject.Find("WheelFR").GetComponent<Wheel>().Unharmed = true;
+		GameObject.Find("WheelFL").GetComponent<Wheel>().Unharmed = true;
+		GameObject.Find("WheelRL").GetComponent<Wheel>().Unharmed = true;
+		GameObject.Find("WheelRR").GetComponent<Wheel>().Unharmed = true;
 		
 		//Engine repair
 		CollisionCount = 0f;

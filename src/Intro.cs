@@ -123,7 +123,7 @@ public class Intro : MonoBehaviour {
 		// finished.
 		StartCoroutine(FinishFade());
 		yield return new WaitForSeconds (1);
-		AsyncOperation async = Application.LoadLevelAsync(1);
+		Application.LoadLevelAsync(1);
 
 
 	}

@@ -2,25 +2,18 @@ using UnityEngine;
 
 [System.Serializable]
 public class Unflip : MonoBehaviour {
-    public Unflip() {}
-
     public virtual void Update()
     {
         // Zeroing the quaternion's x and z components, not Euler angles, keeps only the yaw (y, w)
         // part, so the object stays facing the same heading. Rolled fully over, y and w are zero
         // and hold no heading, so the Euler heading is kept instead.
         if (Input.GetKeyDown("return")) {
-            int zeroZ;
-            Quaternion rotation;
-            int zeroX;
             float heading = this.transform.eulerAngles.y;
-            zeroZ = 0;
-            rotation = this.transform.rotation;
-            rotation.z = zeroZ;
+            Quaternion rotation = this.transform.rotation;
+            rotation.z = 0;
             this.transform.rotation = rotation;
-            zeroX = 0;
             rotation = this.transform.rotation;
-            rotation.x = zeroX;
+            rotation.x = 0;
             if (rotation.y * rotation.y + rotation.w * rotation.w < 1e-6f) rotation = Quaternion.Euler(0, heading, 0);
             this.transform.rotation = rotation;
             // Translate defaults to local space, and local up now matches world up because only

@@ -89,8 +89,8 @@ public class MainLevel : MonoBehaviour {
         Control = GameObject.Find("Controls").gameObject;
 
         GameObject MainCamera = GameObject.Find("Main Camera").gameObject;
-        GameObject B = GameObject.Find("FinishPanel").gameObject;
-        GameObject C = GameObject.Find("LeaderBoard").gameObject;
+        GameObject FinishPanelObj = GameObject.Find("FinishPanel").gameObject;
+        GameObject LeaderBoardObj = GameObject.Find("LeaderBoard").gameObject;
 
         GameObject.Find("Start").GetComponent<Button>().onClick.AddListener(() => { Hide(); });
         GameObject.Find("LB").GetComponent<Button>().onClick.AddListener(() => { MainCamera.GetComponent<LeaderBoard>().ShowANDHide(); });
@@ -118,8 +118,8 @@ public class MainLevel : MonoBehaviour {
 
         // These panels are looked up with Find above before being hidden, because Find does not
         // return inactive objects.
-        C.SetActive(false);
-        B.SetActive(false);
+        LeaderBoardObj.SetActive(false);
+        FinishPanelObj.SetActive(false);
         Control.SetActive(false);
         UI_Buttons.SetActive(false);
         if (MainCamera.GetComponent<Camera>().aspect == 1.6f)

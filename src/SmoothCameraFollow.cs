@@ -17,11 +17,10 @@ public class SmoothCameraFollow : MonoBehaviour
     private float xSpeed = 180.0f;
     private float ySpeed = 90.0f;
     /// <summary>
-    /// yMinLimit is the larger bound and yMaxLimit the smaller, so the orbit pitch y is clamped to
-    /// the range 1..178 degrees.
+    /// The orbit pitch y is clamped to the range 1..178 degrees.
     /// </summary>
-    private float yMinLimit = 178.0f;
-    private float yMaxLimit = 1.0f;
+    private float yMaxLimit = 178.0f;
+    private float yMinLimit = 1.0f;
     private Vector3 position;
     private Quaternion rotation;
     private Quaternion currentRotation;
@@ -152,10 +151,10 @@ public class SmoothCameraFollow : MonoBehaviour
                         }
                         // Pitch clamp: values at or below 1 become 1, values at or above 178
                         // become 178.
-                        if (y <= yMaxLimit)
-                            y = yMaxLimit;
-                        if (y >= yMinLimit)
+                        if (y <= yMinLimit)
                             y = yMinLimit;
+                        if (y >= yMaxLimit)
+                            y = yMaxLimit;
                     }
                     rotation = Quaternion.Euler (y, x, 0.0f);
                     Vector3 negDistance = new Vector3 (0.0f, 0.0f, -distance);
@@ -396,10 +395,10 @@ public class SmoothCameraFollow : MonoBehaviour
                                 y -= Input.GetAxis ("Gamepad Y2") * ySpeed * 0.02f;
                             }
                         }
-                        if (y <= yMaxLimit)
-                            y = yMaxLimit;
-                        if (y >= yMinLimit)
+                        if (y <= yMinLimit)
                             y = yMinLimit;
+                        if (y >= yMaxLimit)
+                            y = yMaxLimit;
                     }
                     rotation = Quaternion.Euler (y, x, 0.0f);
                     Vector3 negDistance = new Vector3 (0.0f, 0.0f, -distance);

@@ -20,9 +20,9 @@ public class Teaser : MonoBehaviour
     void Start () 
     {
         Cursor.visible = false;
-       StartCoroutine(Example());       
+       StartCoroutine(PlayTeaser());       
     }
-    IEnumerator Example() 
+    IEnumerator PlayTeaser() 
     {
         yield return new WaitForSeconds (1);
         L1.GetComponent<Light> ().enabled = true;

@@ -13,13 +13,13 @@ public class TriggerDetection : MonoBehaviour
 	
 	}
 	// This will run whenever a trigger is entered
-	void OnTriggerEnter(Collider Collider)
+	void OnTriggerEnter(Collider other)
 	{
         // Each entry restarts the timer, so the flag stays set for 4 seconds after the latest one.
         StopAllCoroutines ();
-        StartCoroutine (Example ());
+        StartCoroutine (FlagCollision ());
 	}
-    IEnumerator Example() 
+    IEnumerator FlagCollision() 
     {
         TCollision = true;
         yield return new WaitForSeconds (4);
